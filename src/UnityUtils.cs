@@ -134,7 +134,7 @@ namespace Easily.Utils {
     }
 
     public static IEnumerable<T> SearchMany<T>(this GameObject go) where T : Component {
-      return ((Component) go.transform).SearchMany<T>();
+      return go.transform.SearchMany<T>();
     }
 
     public static IEnumerable<T> SearchMany<T>(this GameObject go, string name) where T : Component {
@@ -144,7 +144,7 @@ namespace Easily.Utils {
 
     public static Transform Search(this Transform transform, string name) {
       // First throws when nothing matches, so Search by name never returns null.
-      return ((Component) transform).SearchMany(name).First();
+      return transform.SearchMany(name).First();
     }
 
     public static Transform Search(this Component component, string name) {
@@ -170,7 +170,7 @@ namespace Easily.Utils {
     }
 
     public static T Search<T>(this GameObject go, string name) where T : Component {
-      return ((Component) go.transform).Search<T>(name);
+      return go.transform.Search<T>(name);
     }
 
     public static T Search<T>(this Component component, params string[] path) where T : Component {
@@ -178,7 +178,7 @@ namespace Easily.Utils {
     }
 
     public static T Search<T>(this GameObject go, params string[] path) where T : Component {
-      return ((Component) go.transform).Search<T>(path);
+      return go.transform.Search<T>(path);
     }
 
     public static T Search<T>(this Component component) where T : Component {
@@ -188,7 +188,7 @@ namespace Easily.Utils {
     }
 
     public static T Search<T>(this GameObject go) where T : Component {
-      return ((Component) go.transform).Search<T>();
+      return go.transform.Search<T>();
     }
 
     public static T AddComponent<T>(this Component component) where T : Component {
