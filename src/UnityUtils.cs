@@ -85,7 +85,7 @@ namespace Easily.Utils {
     }
 
     public static IEnumerable<GameObject> Enumerate(this GameObject go) {
-      return Enumerate(go.transform).Select(UnityHelper.Selector);
+      return Enumerate(go.transform).Select(UnityHelper.GetGameObject);
     }
 
     public static Transform[] Children(this Component component) {
@@ -114,7 +114,7 @@ namespace Easily.Utils {
     }
 
     public static IEnumerable<GameObject> SearchMany(this GameObject go) {
-      return SearchMany(go.transform).Select(UnityHelper.Selector);
+      return SearchMany(go.transform).Select(UnityHelper.GetGameObject);
     }
 
     public static IEnumerable<Transform> SearchMany(this Component component, string name) {
@@ -239,7 +239,7 @@ namespace Easily.Utils {
         return component.name == name;
       }
 
-      internal static GameObject Selector(Component component) {
+      internal static GameObject GetGameObject(Component component) {
         return component.gameObject;
       }
 
